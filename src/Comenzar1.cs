@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class Comenzar1 : MonoBehaviour 
+{
+	public GameObject Intro;
+	public float ItemSoundVolume=1.0f;
+	public AudioClip ItemSoundClip;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	void  OnMouseDown()
+	{
+		Intro.SetActive(false);
+		AudioSource.PlayClipAtPoint(ItemSoundClip,Camera.main.transform.position, ItemSoundVolume);
+		// GeneradorBloques1 observes this name and starts spawning when it is posted.
+		NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeEmpiezaAcorrer1");
+
+		// This wipes every PlayerPrefs key, including "x", which holds the Mute toggle state.
+		PlayerPrefs.DeleteAll();
+
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

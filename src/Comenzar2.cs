@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class Comenzar2 : MonoBehaviour 
+{
+	public GameObject Intro;
+
+	// Sonido del salto
+	public AudioClip ItemSoundClip;
+	public float ItemSoundVolume = 1f;
+
+	void Start () 
+	{
+
+	}
+	
+
+	void OnMouseDown ()
+	{			
+		// Desactiva Intro
+		Intro.SetActive (false);
+		
+		// Sonido
+		AudioSource.PlayClipAtPoint(ItemSoundClip, Camera.main.transform.position, ItemSoundVolume);
+
+		// Starts the level-2 run. The level-2 spawners begin generating when they receive this
+		// name.
+		NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeEmpiezaAcorrer2");
+
+	}
+
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+}
