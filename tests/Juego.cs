@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Loads a scene of the host example on an empty save folder, and drives it with typed commands.
+static class Juego
+{
+	static readonly string carpeta = Path.Combine(Path.GetTempPath(), "juego-tests-" + Environment.ProcessId);
+
+	public static void Escena(int n)
+	{
+		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", carpeta);
+		if (Directory.Exists(carpeta))
+			Directory.Delete(carpeta, true);
+		Social.scores.Clear();
+		Social.achievements.Clear();
+		AudioListener.pause = false;
+		Application.platform = RuntimePlatform.LinuxPlayer;
+		Input.touches = new Touch[0];
+		Host.sceneLoader = Scenes.Load;
+		Scenes.Load(n);
+	}
+
+	public static void Run(params string[] commands)
+	{
+		foreach (string command in commands)
+			Program.Command(command);
+	}
+
+	public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
+	public static GameObject[] Tagged(string tag) => GameObject.FindGameObjectsWithTag(tag);
+	public static int Count(string name) => Host.sceneObjects.Count(g => g.name == name);
+	public static int Spawned() => Host.sceneObjects.Count(g => g.name.EndsWith("(Clone)"));
+
+	// Copies of a level 1 or finger-slicing piece, taken from the spawners' prefabs.
+	public static GameObject[] Spawn(string piece, int count = 1, float x = 0)
+	{
+		GameObject prefab = Get<GeneradorBloques1>("Generador1").obj.First(p => p.name == piece);
+		GameObject[] copies = Enumerable.Range(0, count).Select(i => (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(x, i), Quaternion.identity)).ToArray();
+		Run("wait 0.02");
+		return copies;
+	}
+}
