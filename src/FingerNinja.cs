@@ -155,8 +155,8 @@ public class FingerNinja : MonoBehaviour
 				
 		if(col.tag =="Bomb")
 		{
-			// Tocado is posted only when lives reach exactly 0. More bombs push the count below 0
-			// without posting again.
+			// At exactly 0 lives, Tocado and AcabaPartida are posted: Puntuacion then saves the
+			// record and reports the score. More bombs push the count below 0 without posting again.
 			contVidas--;	
 			contBonus=0;
 						
@@ -167,6 +167,7 @@ public class FingerNinja : MonoBehaviour
 			if (contVidas==0)
 			{		
 				NotificationCenter.DefaultCenter().PostNotification(this, "Tocado");
+				NotificationCenter.DefaultCenter().PostNotification(this, "AcabaPartida");
 				
 				
 				
