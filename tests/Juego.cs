@@ -36,11 +36,17 @@ static class Juego
 	public static int Count(string name) => Host.sceneObjects.Count(g => g.name == name);
 	public static int Spawned() => Host.sceneObjects.Count(g => g.name.EndsWith("(Clone)"));
 
-	// Copies of a level 1 or finger-slicing piece, taken from the spawners' prefabs.
-	public static GameObject[] Spawn(string piece, int count = 1, float x = 0)
+	public static bool Active(string name) => GameObject.Find(name) != null;
+
+	public static void Post(string name, object data = null) => NotificationCenter.DefaultCenter().PostNotification(null, name, data);
+
+	// Copies of a piece from a spawner's prefabs, one above the other, with a frame to start them.
+	public static GameObject[] Spawn(string piece, int count = 1, string generator = "Generador1")
 	{
-		GameObject prefab = Get<GeneradorBloques1>("Generador1").obj.First(p => p.name == piece);
-		GameObject[] copies = Enumerable.Range(0, count).Select(i => (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(x, i), Quaternion.identity)).ToArray();
+		MonoBehaviour script = GameObject.Find(generator).GetComponent<MonoBehaviour>();
+		GameObject prefab = ((GameObject[])script.GetType().GetField("obj").GetValue(script)).First(p => p.name == piece);
+		GameObject[] copies = Enumerable.Range(0, count)
+			.Select(i => (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(0, i), Quaternion.identity)).ToArray();
 		Run("wait 0.02");
 		return copies;
 	}
