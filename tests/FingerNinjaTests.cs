@@ -3,27 +3,21 @@ using Xunit;
 
 public class FingerNinjaTests
 {
-	static void Hit(string piece, int times)
-	{
-		for (int i = 0; i < times; i++)
-			Juego.Run("hit FingerNinja " + piece);
-	}
-
 	[Fact]
 	public void ARoundEndingAtNoLivesSavesAndReportsTheRecordOnce()
 	{
 		Juego.Escena(6);
 		Juego.Spawn("Man", 6);
 		Juego.Spawn("Bomb");
-		Hit("Man(Clone)", 6);
-		Hit("Bomb(Clone)", 3);
+		Juego.Repeat("hit FingerNinja Man(Clone)", 6);
+		Juego.Repeat("hit FingerNinja Bomb(Clone)", 3);
 
 		Assert.Equal(10, EstadoJuego.estadojuego.puntuacionMaxima);
 		Assert.Equal(10, Social.scores["LEADERBOARD_ID"]);
 
 		EstadoJuego.estadojuego.puntuacionMaxima = 0;
 		Social.scores.Clear();
-		Hit("Bomb(Clone)", 1);
+		Juego.Repeat("hit FingerNinja Bomb(Clone)", 1);
 		Assert.Equal(0, EstadoJuego.estadojuego.puntuacionMaxima);
 		Assert.Empty(Social.scores);
 	}
@@ -34,13 +28,13 @@ public class FingerNinjaTests
 		Juego.Escena(6);
 		Juego.Spawn("Man", 25);
 		Juego.Spawn("Bomb");
-		Hit("Man(Clone)", 15);
+		Juego.Repeat("hit FingerNinja Man(Clone)", 15);
 		Assert.Equal("135", Juego.Get<TextMesh>("Puntuacion").text);
-		Hit("Man(Clone)", 5);
+		Juego.Repeat("hit FingerNinja Man(Clone)", 5);
 		Assert.Equal("170", Juego.Get<TextMesh>("Puntuacion").text);
-		Hit("Man(Clone)", 4);
-		Hit("Bomb(Clone)", 1);
-		Hit("Man(Clone)", 1);
+		Juego.Repeat("hit FingerNinja Man(Clone)", 4);
+		Juego.Repeat("hit FingerNinja Bomb(Clone)", 1);
+		Juego.Repeat("hit FingerNinja Man(Clone)", 1);
 		Assert.Equal("185", Juego.Get<TextMesh>("Puntuacion").text);
 	}
 
@@ -49,10 +43,10 @@ public class FingerNinjaTests
 	{
 		Juego.Escena(6);
 		Juego.Spawn("Man", 5);
-		Hit("Man(Clone)", 2);
+		Juego.Repeat("hit FingerNinja Man(Clone)", 2);
 		Juego.Run("wait 0.7");
 		Assert.Equal(3, Juego.Tagged("Man").Length);
-		Hit("Man(Clone)", 1);
+		Juego.Repeat("hit FingerNinja Man(Clone)", 1);
 		Juego.Run("wait 0.7");
 		Assert.Empty(Juego.Tagged("Man"));
 	}
@@ -64,19 +58,19 @@ public class FingerNinjaTests
 		Juego.Spawn("Man", 5);
 		Juego.Spawn("Pieza");
 		Juego.Spawn("Bomb", 2);
-		Hit("Man(Clone)", 5);
-		Hit("Bomb(Clone)", 1);
+		Juego.Repeat("hit FingerNinja Man(Clone)", 5);
+		Juego.Repeat("hit FingerNinja Bomb(Clone)", 1);
 		Juego.Run("wait 0.02");
 		Assert.Equal("25", Juego.Get<TextMesh>("Puntuacion").text);
 		Assert.False(Juego.Active("Vida1"));
 		Assert.True(Juego.Active("Vida2"));
 
-		Hit("Bomb(Clone)", 1);
+		Juego.Repeat("hit FingerNinja Bomb(Clone)", 1);
 		Juego.Run("wait 0.02");
 		Assert.False(Juego.Active("Vida2"));
 		Assert.True(Juego.Active("Vida3") && Juego.Active("Generador1"));
 
-		Hit("Bomb(Clone)", 1);
+		Juego.Repeat("hit FingerNinja Bomb(Clone)", 1);
 		Juego.Run("wait 0.02");
 		Assert.False(Juego.Active("Vida3") || Juego.Active("Generador1") || Juego.Active("Generador2") || Juego.Active("Generador3"));
 		Assert.Empty(Juego.Tagged("Bomb"));

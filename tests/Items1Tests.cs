@@ -3,20 +3,14 @@ using Xunit;
 
 public class Items1Tests
 {
-	static void Tap(string piece, int times)
-	{
-		for (int i = 0; i < times; i++)
-			Juego.Run("click " + piece);
-	}
-
 	[Fact]
 	public void EachTapCountsItsKindTintsThePieceAndPutsItOutOfReach()
 	{
 		Juego.Escena(2);
 		GameObject man = Juego.Spawn("Man")[0];
 		Juego.Spawn("Per");
-		Tap("Man(Clone)", 2);
-		Tap("Per(Clone)", 1);
+		Juego.Repeat("click Man(Clone)", 2);
+		Juego.Repeat("click Per(Clone)", 1);
 
 		Assert.Equal(1, PlayerPrefs.GetInt("countMan"));
 		Assert.Equal(1, PlayerPrefs.GetInt("countPer"));
@@ -31,9 +25,9 @@ public class Items1Tests
 		Juego.Escena(2);
 		GameObject[] fruit = Juego.Spawn("Man", 5);
 		GameObject per = Juego.Spawn("Per")[0];
-		Tap("Man(Clone)", 3);
+		Juego.Repeat("click Man(Clone)", 3);
 		Assert.Equal(3, PlayerPrefs.GetInt("countMan"));
-		Tap("Man(Clone)", 1);
+		Juego.Repeat("click Man(Clone)", 1);
 		Juego.Run("wait 0.5");
 
 		Assert.All(fruit, piece => Assert.True(piece == null));
@@ -50,7 +44,7 @@ public class Items1Tests
 	{
 		Juego.Escena(2);
 		Juego.Spawn("Per", pieces);
-		Tap("Per(Clone)", 4);
+		Juego.Repeat("click Per(Clone)", 4);
 
 		Assert.Equal(bonus ? 1 : 0, Juego.Count("TextOnSpot2(Clone)"));
 		Assert.Equal(bonus, Juego.Get<ParticleSystem>("TextoBonus").isPlaying);
@@ -61,7 +55,7 @@ public class Items1Tests
 	{
 		Juego.Escena(2);
 		Juego.Spawn("Bomb", 3);
-		Tap("Bomb(Clone)", 1);
+		Juego.Repeat("click Bomb(Clone)", 1);
 
 		Assert.Equal(3, Juego.Count("TextOnSpot1(Clone)"));
 		Assert.Equal(1, Juego.Count("TextOnSpot3(Clone)"));

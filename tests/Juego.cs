@@ -31,6 +31,12 @@ static class Juego
 			Program.Command(command);
 	}
 
+	public static void Repeat(string command, int times)
+	{
+		for (int i = 0; i < times; i++)
+			Program.Command(command);
+	}
+
 	public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
 	public static GameObject[] Tagged(string tag) => GameObject.FindGameObjectsWithTag(tag);
 	public static int Count(string name) => Host.sceneObjects.Count(g => g.name == name);
