@@ -34,9 +34,6 @@ public class NotificationCenter
 		Notification notificacion = new Notification(aSender, aName, aData);
 		lista.RemoveAll(observer => observer == null);
 		foreach (Component observer in lista.ToArray())
-		{
-			if (observer != null)
-				observer.SendMessage(aName, notificacion);
-		}
+			observer.SendMessage(aName, notificacion);
 	}
 }
