@@ -47,6 +47,8 @@ public class ActValorGameOver1 : MonoBehaviour
 			record.text =EstadoJuego.estadojuego.puntuacionMaxima1.ToString();
 			
 		}
+		else
+			return;
 		
 		//Medallas Juego
 

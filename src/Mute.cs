@@ -9,12 +9,13 @@ public class Mute : MonoBehaviour
 	{
 		mute.GetComponent<Renderer>().material.color=Color.blue; 
 		
-		// GetInt returns 0 for a missing key. Only a stored 1 shows the muted (red) state.
+		// GetInt returns 0 for a missing key. Only a stored 1 restores the muted state: red, audio paused.
 		cont = PlayerPrefs.GetInt("x");
 
 		if(cont==1)
 		{
 			mute.GetComponent<Renderer>().material.color=Color.red;	
+			AudioListener.pause=true;
 		}
 		else if(cont==2)
 		{

@@ -47,12 +47,13 @@ public class Puntuacion: MonoBehaviour {
 
 			puntuacion = puntuacion + puntos;
 
-			// A negative total becomes zero, but marcador is not refreshed in that case.
+			// A negative total becomes zero, and marcador shows it.
 			if (puntuacion >= 0) {
 					ActualizarMarcador ();
 				} else if (puntuacion <0){
 
 					puntuacion =0;
+					ActualizarMarcador ();
 			}
 		
 		

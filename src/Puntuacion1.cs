@@ -42,6 +42,7 @@ public class Puntuacion1 : MonoBehaviour
 			ActualizarMarcador();
 		}else if(puntuacion1 < 0){
 			puntuacion1 = 0;
+			ActualizarMarcador();
 		}
 	}
 	private void AcabaPartida1(Notification notificacion){     

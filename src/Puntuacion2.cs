@@ -41,6 +41,7 @@ public class Puntuacion2 : MonoBehaviour
 			ActualizarMarcador();
 		}else if(puntuacion2 < 0){
 			puntuacion2 = 0;
+			ActualizarMarcador();
 		}
 	}
 	

@@ -41,6 +41,7 @@ public class Puntuacion3 : MonoBehaviour
 			ActualizarMarcador();
 		}else if(puntuacion3 < 0){
 			puntuacion3 = 0;
+			ActualizarMarcador();
 		}
 	}
 	

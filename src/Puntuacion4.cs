@@ -42,13 +42,13 @@ public class Puntuacion4: MonoBehaviour {
 
 			puntuacion4 = puntuacion4 + puntos;
 
-			// A negative total is reset to zero without refreshing marcador, which keeps its
-			// previous text.
+			// A negative total is reset to zero, and marcador shows it.
 			if (puntuacion4 >= 0) {
 					ActualizarMarcador ();
 				} else if (puntuacion4 <0){
 
 					puntuacion4 =0;
+					ActualizarMarcador ();
 			}
 		
 		

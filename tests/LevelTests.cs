@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -16,9 +17,11 @@ public class LevelTests
 	{
 		Juego.Escena(scene);
 		PlayerPrefs.SetInt("x", 1);
+		PlayerPrefs.SetInt("countPer", 2);
 		Juego.Run("click Comenzar" + n);
 		Assert.False(Juego.Active("Intro"));
-		Assert.Equal(n == 1 ? 0 : 1, PlayerPrefs.GetInt("x"));
+		Assert.Equal(n == 1 ? 0 : 2, PlayerPrefs.GetInt("countPer"));
+		Assert.Equal(1, PlayerPrefs.GetInt("x"));
 		Assert.Equal(generators, Juego.Spawned());
 
 		Juego.Run("wait 2.6");
@@ -99,6 +102,7 @@ public class LevelTests
 		Juego.Run("wait 0.02");
 		Juego.Post("incrementarPuntos" + n, 10);
 		Juego.Post("incrementarPuntos" + n, -20);
+		Assert.Equal("0", Juego.Get<TextMesh>("Puntuacion" + n).text);
 		Juego.Post("incrementarPuntos" + n, 3);
 		Assert.Equal("3", Juego.Get<TextMesh>("Puntuacion" + n).text);
 
@@ -178,6 +182,22 @@ public class LevelTests
 		Juego.Run("wait 0.04");
 		Assert.Equal(Color.white, texts[0].color);
 		Assert.Equal(new[] { "MedallaDiamante" }, Medals());
+
+		EstadoJuego.estadojuego = null;
+		TextWriter errores = System.Console.Error;
+		StringWriter salida = new StringWriter();
+		System.Console.SetError(salida);
+		try
+		{
+			over.SetActive(false);
+			over.SetActive(true);
+		}
+		finally
+		{
+			System.Console.SetError(errores);
+		}
+		Assert.Equal("", salida.ToString());
+		Assert.Equal(new[] { "1550", "1550" }, texts.Select(t => t.text));
 	}
 
 	static string[] Medals() => Host.sceneObjects.Where(g => g.activeSelf && g.name.StartsWith("Medalla")).Select(g => g.name).ToArray();

@@ -24,8 +24,10 @@ public class MenuTests
 		Juego.Run("click Mute");
 		Assert.True(AudioListener.pause);
 		Assert.Equal(1, PlayerPrefs.GetInt("x"));
+		AudioListener.pause = false;
 		Juego.Run("load 1", "wait 0.02");
 		Assert.Equal(Color.red, Juego.Get<Renderer>("Mute").material.color);
+		Assert.True(AudioListener.pause);
 
 		Juego.Run("click Mute");
 		Assert.False(AudioListener.pause);
