@@ -18,8 +18,10 @@ public class Comenzar1 : MonoBehaviour
 		// GeneradorBloques1 observes this name and starts spawning when it is posted.
 		NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeEmpiezaAcorrer1");
 
-		// This wipes every PlayerPrefs key, including "x", which holds the Mute toggle state.
+		// This wipes every PlayerPrefs key but "x", which holds the Mute toggle state.
+		int x = PlayerPrefs.GetInt("x");
 		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt("x", x);
 
 
 	}

@@ -128,9 +128,8 @@ public class Items1 : MonoBehaviour {
 						Bon=1;
 					}
 
-					// SpriteRenderer belongs to the tapped piece, so each pass disables the tapped
-					// piece's collider, not the collider of the piece being looped over.
-					SpriteRenderer.GetComponent<Collider2D>().enabled = false;
+					// Each piece being cleared loses its collider, so it can't be tapped again.
+					AllgameObjects[i].GetComponent<Collider2D>().enabled = false;
 
 					NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos1", puntosGanados);
 					AudioSource.PlayClipAtPoint(ItemSoundAll, Camera.main.transform.position, ItemSoundVolumeAll);
@@ -192,7 +191,7 @@ public class Items1 : MonoBehaviour {
 						Bon=1;
 					}
 
-					SpriteRenderer.GetComponent<Collider2D>().enabled = false;
+					AllgameObjects[i].GetComponent<Collider2D>().enabled = false;
 
 					NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos1", puntosGanados);
 					AudioSource.PlayClipAtPoint(ItemSoundAll, Camera.main.transform.position, ItemSoundVolumeAll);
@@ -247,7 +246,7 @@ public class Items1 : MonoBehaviour {
 						Bon=1;
 					}
 
-					SpriteRenderer.GetComponent<Collider2D>().enabled = false;
+					AllgameObjects[i].GetComponent<Collider2D>().enabled = false;
 
 					NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos1", puntosGanados);
 					AudioSource.PlayClipAtPoint(ItemSoundAll, Camera.main.transform.position, ItemSoundVolumeAll);
@@ -299,7 +298,7 @@ public class Items1 : MonoBehaviour {
 						Bon=1;
 					}
 
-					SpriteRenderer.GetComponent<Collider2D>().enabled = false;
+					AllgameObjects[i].GetComponent<Collider2D>().enabled = false;
 
 					NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos1", puntosGanados);
 					AudioSource.PlayClipAtPoint(ItemSoundAll, Camera.main.transform.position, ItemSoundVolumeAll);
@@ -352,7 +351,7 @@ public class Items1 : MonoBehaviour {
 						Bon=1;
 					}
 
-					SpriteRenderer.GetComponent<Collider2D>().enabled = false;
+					AllgameObjects[i].GetComponent<Collider2D>().enabled = false;
 
 					NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos1", puntosGanados);
 					AudioSource.PlayClipAtPoint(ItemSoundAll, Camera.main.transform.position, ItemSoundVolumeAll);
@@ -404,7 +403,7 @@ public class Items1 : MonoBehaviour {
 						Bon=1;
 					}
 
-					SpriteRenderer.GetComponent<Collider2D>().enabled = false;
+					AllgameObjects[i].GetComponent<Collider2D>().enabled = false;
 
 					NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos1", puntosGanados);
 					AudioSource.PlayClipAtPoint(ItemSoundAll, Camera.main.transform.position, ItemSoundVolumeAll);
@@ -456,7 +455,7 @@ public class Items1 : MonoBehaviour {
 						Bon=1;
 					}
 
-					SpriteRenderer.GetComponent<Collider2D>().enabled = false;
+					AllgameObjects[i].GetComponent<Collider2D>().enabled = false;
 
 					NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos1", puntosGanados);
 					AudioSource.PlayClipAtPoint(ItemSoundAll, Camera.main.transform.position, ItemSoundVolumeAll);
@@ -507,7 +506,7 @@ public class Items1 : MonoBehaviour {
 						Bon=1;
 					}
 
-					SpriteRenderer.GetComponent<Collider2D>().enabled = false;
+					AllgameObjects[i].GetComponent<Collider2D>().enabled = false;
 
 					NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos1", puntosGanados);
 					AudioSource.PlayClipAtPoint(ItemSoundAll, Camera.main.transform.position, ItemSoundVolumeAll);
@@ -558,7 +557,7 @@ public class Items1 : MonoBehaviour {
 						Bon=1;
 					}
 
-					SpriteRenderer.GetComponent<Collider2D>().enabled = false;
+					AllgameObjects[i].GetComponent<Collider2D>().enabled = false;
 
 					NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos1", puntosGanados);
 					AudioSource.PlayClipAtPoint(ItemSoundAll, Camera.main.transform.position, ItemSoundVolumeAll);
@@ -610,7 +609,7 @@ public class Items1 : MonoBehaviour {
 						Bon=1;
 					}
 
-					SpriteRenderer.GetComponent<Collider2D>().enabled = false;
+					AllgameObjects[i].GetComponent<Collider2D>().enabled = false;
 
 					NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos1", puntosGanados);
 					AudioSource.PlayClipAtPoint(ItemSoundAll, Camera.main.transform.position, ItemSoundVolumeAll);
@@ -662,7 +661,7 @@ public class Items1 : MonoBehaviour {
 						Bon=1;
 					}
 
-					SpriteRenderer.GetComponent<Collider2D>().enabled = false;
+					AllgameObjects[i].GetComponent<Collider2D>().enabled = false;
 
 					NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos1", puntosGanados);
 					AudioSource.PlayClipAtPoint(ItemSoundAll, Camera.main.transform.position, ItemSoundVolumeAll);
@@ -697,7 +696,7 @@ public class Items1 : MonoBehaviour {
 			AllgameObjects = GameObject.FindGameObjectsWithTag("Bomb");
 			for(int i=0; i < AllgameObjects.Length; i++){
 
-				SpriteRenderer.GetComponent<Collider2D>().enabled = false;
+				AllgameObjects[i].GetComponent<Collider2D>().enabled = false;
 
 				NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos1", puntosGanados);
 				AudioSource.PlayClipAtPoint(ItemSoundClip, Camera.main.transform.position, ItemSoundVolume);
@@ -745,7 +744,7 @@ public class Items1 : MonoBehaviour {
 	public void instanciarDestruirAll(){
 		AllgameObjects = GameObject.FindGameObjectsWithTag("Man");
 		for(int i=0; i < AllgameObjects.Length; i++){
-			SpriteRenderer.GetComponent<Collider2D>().enabled = false;
+			AllgameObjects[i].GetComponent<Collider2D>().enabled = false;
 
 			MostrarPuntos();
 			NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos1", puntosGanados);

@@ -3,13 +3,22 @@ using Xunit;
 
 public class FingerNinjaTests
 {
+	// A fresh fruit for each hit: every third hit's clear turns off the colliders of the fruit left.
+	static void Fruits(int hits)
+	{
+		for (int i = 0; i < hits; i++)
+		{
+			Juego.Spawn("Man");
+			Juego.Run("hit FingerNinja Man(Clone)");
+		}
+	}
+
 	[Fact]
 	public void ARoundEndingAtNoLivesSavesAndReportsTheRecordOnce()
 	{
 		Juego.Escena(6);
-		Juego.Spawn("Man", 6);
 		Juego.Spawn("Bomb");
-		Juego.Repeat("hit FingerNinja Man(Clone)", 6);
+		Fruits(6);
 		Juego.Repeat("hit FingerNinja Bomb(Clone)", 3);
 
 		Assert.Equal(10, EstadoJuego.estadojuego.puntuacionMaxima);
@@ -26,15 +35,14 @@ public class FingerNinjaTests
 	public void FruitStreaksEarnBonusesAtFiveTenAndFifteenUntilTheyStartAgain()
 	{
 		Juego.Escena(6);
-		Juego.Spawn("Man", 25);
 		Juego.Spawn("Bomb");
-		Juego.Repeat("hit FingerNinja Man(Clone)", 15);
+		Fruits(15);
 		Assert.Equal("135", Juego.Get<TextMesh>("Puntuacion").text);
-		Juego.Repeat("hit FingerNinja Man(Clone)", 5);
+		Fruits(5);
 		Assert.Equal("170", Juego.Get<TextMesh>("Puntuacion").text);
-		Juego.Repeat("hit FingerNinja Man(Clone)", 4);
+		Fruits(4);
 		Juego.Repeat("hit FingerNinja Bomb(Clone)", 1);
-		Juego.Repeat("hit FingerNinja Man(Clone)", 1);
+		Fruits(1);
 		Assert.Equal("185", Juego.Get<TextMesh>("Puntuacion").text);
 	}
 
@@ -55,10 +63,9 @@ public class FingerNinjaTests
 	public void EachBombCostsALifeAndThePenaltyAndTheLastClearsTheField()
 	{
 		Juego.Escena(6);
-		Juego.Spawn("Man", 5);
 		Juego.Spawn("Pieza");
 		Juego.Spawn("Bomb", 2);
-		Juego.Repeat("hit FingerNinja Man(Clone)", 5);
+		Fruits(5);
 		Juego.Repeat("hit FingerNinja Bomb(Clone)", 1);
 		Juego.Run("wait 0.02");
 		Assert.Equal("25", Juego.Get<TextMesh>("Puntuacion").text);
