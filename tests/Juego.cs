@@ -46,6 +46,25 @@ static class Juego
 
 	public static void Post(string name, object data = null) => NotificationCenter.DefaultCenter().PostNotification(null, name, data);
 
+	// What the action writes to the console, its output and its errors alike.
+	public static string Consola(Action accion)
+	{
+		TextWriter salida = Console.Out, errores = Console.Error;
+		StringWriter escrito = new StringWriter();
+		Console.SetOut(escrito);
+		Console.SetError(escrito);
+		try
+		{
+			accion();
+		}
+		finally
+		{
+			Console.SetOut(salida);
+			Console.SetError(errores);
+		}
+		return escrito.ToString();
+	}
+
 	// Copies of a piece from a spawner's prefabs, one above the other, with a frame to start them.
 	public static GameObject[] Spawn(string piece, int count = 1, string generator = "Generador1")
 	{

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -184,19 +183,11 @@ public class LevelTests
 		Assert.Equal(new[] { "MedallaDiamante" }, Medals());
 
 		EstadoJuego.estadojuego = null;
-		TextWriter errores = System.Console.Error;
-		StringWriter salida = new StringWriter();
-		System.Console.SetError(salida);
-		try
+		Assert.Equal("", Juego.Consola(() =>
 		{
 			over.SetActive(false);
 			over.SetActive(true);
-		}
-		finally
-		{
-			System.Console.SetError(errores);
-		}
-		Assert.Equal("", salida.ToString());
+		}));
 		Assert.Equal(new[] { "1550", "1550" }, texts.Select(t => t.text));
 	}
 

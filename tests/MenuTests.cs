@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -52,18 +50,7 @@ public class MenuTests
 	public void LinkOpensItsAddress()
 	{
 		Juego.Escena(1);
-		TextWriter consola = Console.Out;
-		StringWriter salida = new StringWriter();
-		Console.SetOut(salida);
-		try
-		{
-			Juego.Run("click Link");
-		}
-		finally
-		{
-			Console.SetOut(consola);
-		}
-		Assert.Contains("https://example.com/", salida.ToString());
+		Assert.Contains("https://example.com/", Juego.Consola(() => Juego.Run("click Link")));
 	}
 
 	[Fact]
