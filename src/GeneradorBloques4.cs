@@ -61,7 +61,7 @@ public class GeneradorBloques4 : MonoBehaviour {
 						{
 								// obj must not be empty; the int Random.Range never returns
 								// obj.Length.
-								Instantiate(obj[Random.Range(0,(obj.Length))],transform.position, Quaternion.identity);
+								Instantiate(obj[Random.Range(0,obj.Length)],transform.position, Quaternion.identity);
 					
 								// With 1.25 and 2.5, the next spawn comes 1.25 to 2.5 seconds
 								// later.

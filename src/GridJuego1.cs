@@ -42,8 +42,7 @@ public GameObject[] frutis;
 		GameObject cellY = frutis [UnityEngine.Random.Range (0, frutis.Length)];
 		
 		// Cell (x, y) is placed at (x-2, y-4). For example, column 0, row 0 lands at (-2, -4).
-		GameObject cell = (GameObject)Instantiate(
-							cellY,new UnityEngine.Vector3((float)(x-2),(float)(y-4)), UnityEngine.Quaternion.identity);
+		Instantiate(cellY, new Vector3(x-2, y-4), Quaternion.identity);
 	}
 	
 	public void CargarFrutas()

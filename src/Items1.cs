@@ -142,10 +142,10 @@ public class Items1 : MonoBehaviour {
 
 					// Needs a prefab at Resources/Prefabs/TextOnSpot. One label is placed over
 					// each cleared piece.
-					GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot"));
+					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if((numero1).GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+					if(numero1.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 						ns.DisplayPoints = PuntosP;
 						ns.DisplayText = TextoP;
 					}
@@ -200,10 +200,10 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot"));
+					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if((numero1).GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+					if(numero1.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 						ns.DisplayPoints = PuntosP;
 						ns.DisplayText = TextoP;
 					}
@@ -255,10 +255,10 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot"));
+					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if((numero1).GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+					if(numero1.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 						ns.DisplayPoints = PuntosP;
 						ns.DisplayText = TextoP;
 					}
@@ -307,10 +307,10 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot"));
+					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if((numero1).GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+					if(numero1.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 						ns.DisplayPoints = PuntosP;
 						ns.DisplayText = TextoP;
 					}
@@ -360,10 +360,10 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot"));
+					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if((numero1).GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+					if(numero1.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 						ns.DisplayPoints = PuntosP;
 						ns.DisplayText = TextoP;
 					}
@@ -412,10 +412,10 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot"));
+					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if((numero1).GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+					if(numero1.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 						ns.DisplayPoints = PuntosP;
 						ns.DisplayText = TextoP;
 					}
@@ -464,10 +464,10 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot"));
+					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if((numero1).GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+					if(numero1.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 						ns.DisplayPoints = PuntosP;
 						ns.DisplayText = TextoP;
 					}
@@ -515,10 +515,10 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot"));
+					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if((numero1).GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+					if(numero1.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 						ns.DisplayPoints = PuntosP;
 						ns.DisplayText = TextoP;
 					}
@@ -566,10 +566,10 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot"));
+					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if((numero1).GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+					if(numero1.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 						ns.DisplayPoints = PuntosP;
 						ns.DisplayText = TextoP;
 					}
@@ -618,10 +618,10 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot"));
+					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if((numero1).GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+					if(numero1.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 						ns.DisplayPoints = PuntosP;
 						ns.DisplayText = TextoP;
 					}
@@ -670,10 +670,10 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot"));
+					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if((numero1).GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+					if(numero1.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 						ns.DisplayPoints = PuntosP;
 						ns.DisplayText = TextoP;
 					}
@@ -705,10 +705,10 @@ public class Items1 : MonoBehaviour {
 				AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 				Destroy(AllgameObjects[i], 0.2f);
 
-				GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot1"));
+				GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot1"));
 
-				if((numero1).GetComponent<TextOnSpotScript>() != null){
-					TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+				if(numero1.GetComponent<TextOnSpotScript>() != null){
+					TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 					ns.DisplayPoints = PuntosP;
 					ns.DisplayText = TextoP;
 				}
@@ -762,10 +762,10 @@ public class Items1 : MonoBehaviour {
 	/// </summary>
 	public void MostrarPuntos(){
 
-		GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot"));
+		GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-		if((numero1).GetComponent<TextOnSpotScript>() != null){
-			TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+		if(numero1.GetComponent<TextOnSpotScript>() != null){
+			TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 			ns.DisplayPoints = PuntosP;
 			ns.DisplayText = TextoP;
 		}
@@ -777,10 +777,10 @@ public class Items1 : MonoBehaviour {
 		/// </summary>
 		public void MostrarPuntosBomb(){
 
-		GameObject numero1 = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/TextOnSpot1"));
+		GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot1"));
 
-		if((numero1).GetComponent<TextOnSpotScript>() != null){
-			TextOnSpotScript ns = (numero1).GetComponent<TextOnSpotScript>();
+		if(numero1.GetComponent<TextOnSpotScript>() != null){
+			TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
 			ns.DisplayPoints = PuntosP;
 			ns.DisplayText = TextoP;
 		}
