@@ -142,14 +142,14 @@ public class Items1 : MonoBehaviour {
 
 					// Needs a prefab at Resources/Prefabs/TextOnSpot. One label is placed over
 					// each cleared piece.
-					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
+					GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if(numero1.GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-						ns.DisplayPoints = PuntosP;
-						ns.DisplayText = TextoP;
+					if(onspotText.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+						textSc.DisplayPoints = PuntosP;
+						textSc.DisplayText = TextoP;
 					}
-					numero1.transform.position = AllgameObjects[i].transform.position;
+					onspotText.transform.position = AllgameObjects[i].transform.position;
 				}
 
 				// Shown once per group clear, after the loop, however many pieces passed the
@@ -200,14 +200,14 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
+					GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if(numero1.GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-						ns.DisplayPoints = PuntosP;
-						ns.DisplayText = TextoP;
+					if(onspotText.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+						textSc.DisplayPoints = PuntosP;
+						textSc.DisplayText = TextoP;
 					}
-					numero1.transform.position = AllgameObjects[i].transform.position;
+					onspotText.transform.position = AllgameObjects[i].transform.position;
 				}
 
 				if(Bon == 1){
@@ -255,14 +255,14 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
+					GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if(numero1.GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-						ns.DisplayPoints = PuntosP;
-						ns.DisplayText = TextoP;
+					if(onspotText.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+						textSc.DisplayPoints = PuntosP;
+						textSc.DisplayText = TextoP;
 					}
-					numero1.transform.position = AllgameObjects[i].transform.position;
+					onspotText.transform.position = AllgameObjects[i].transform.position;
 				}
 
 				if(Bon == 1){
@@ -307,14 +307,14 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
+					GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if(numero1.GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-						ns.DisplayPoints = PuntosP;
-						ns.DisplayText = TextoP;
+					if(onspotText.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+						textSc.DisplayPoints = PuntosP;
+						textSc.DisplayText = TextoP;
 					}
-					numero1.transform.position = AllgameObjects[i].transform.position;
+					onspotText.transform.position = AllgameObjects[i].transform.position;
 				}
 
 				if(Bon == 1){
@@ -360,14 +360,14 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
+					GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if(numero1.GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-						ns.DisplayPoints = PuntosP;
-						ns.DisplayText = TextoP;
+					if(onspotText.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+						textSc.DisplayPoints = PuntosP;
+						textSc.DisplayText = TextoP;
 					}
-					numero1.transform.position = AllgameObjects[i].transform.position;
+					onspotText.transform.position = AllgameObjects[i].transform.position;
 				}
 
 				if(Bon == 1){
@@ -412,14 +412,14 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
+					GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if(numero1.GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-						ns.DisplayPoints = PuntosP;
-						ns.DisplayText = TextoP;
+					if(onspotText.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+						textSc.DisplayPoints = PuntosP;
+						textSc.DisplayText = TextoP;
 					}
-					numero1.transform.position = AllgameObjects[i].transform.position;
+					onspotText.transform.position = AllgameObjects[i].transform.position;
 				}
 
 				if(Bon == 1){
@@ -464,14 +464,14 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
+					GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if(numero1.GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-						ns.DisplayPoints = PuntosP;
-						ns.DisplayText = TextoP;
+					if(onspotText.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+						textSc.DisplayPoints = PuntosP;
+						textSc.DisplayText = TextoP;
 					}
-					numero1.transform.position = AllgameObjects[i].transform.position;
+					onspotText.transform.position = AllgameObjects[i].transform.position;
 				}
 
 				if(Bon == 1){
@@ -515,14 +515,14 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
+					GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if(numero1.GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-						ns.DisplayPoints = PuntosP;
-						ns.DisplayText = TextoP;
+					if(onspotText.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+						textSc.DisplayPoints = PuntosP;
+						textSc.DisplayText = TextoP;
 					}
-					numero1.transform.position = AllgameObjects[i].transform.position;
+					onspotText.transform.position = AllgameObjects[i].transform.position;
 				}
 
 				if(Bon == 1){
@@ -566,14 +566,14 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
+					GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if(numero1.GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-						ns.DisplayPoints = PuntosP;
-						ns.DisplayText = TextoP;
+					if(onspotText.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+						textSc.DisplayPoints = PuntosP;
+						textSc.DisplayText = TextoP;
 					}
-					numero1.transform.position = AllgameObjects[i].transform.position;
+					onspotText.transform.position = AllgameObjects[i].transform.position;
 				}
 
 				if(Bon == 1){
@@ -618,14 +618,14 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
+					GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if(numero1.GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-						ns.DisplayPoints = PuntosP;
-						ns.DisplayText = TextoP;
+					if(onspotText.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+						textSc.DisplayPoints = PuntosP;
+						textSc.DisplayText = TextoP;
 					}
-					numero1.transform.position = AllgameObjects[i].transform.position;
+					onspotText.transform.position = AllgameObjects[i].transform.position;
 				}
 
 				if(Bon == 1){
@@ -670,14 +670,14 @@ public class Items1 : MonoBehaviour {
 					AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 					Destroy(AllgameObjects[i], 0.4f);
 
-					GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
+					GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-					if(numero1.GetComponent<TextOnSpotScript>() != null){
-						TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-						ns.DisplayPoints = PuntosP;
-						ns.DisplayText = TextoP;
+					if(onspotText.GetComponent<TextOnSpotScript>() != null){
+						TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+						textSc.DisplayPoints = PuntosP;
+						textSc.DisplayText = TextoP;
 					}
-					numero1.transform.position = AllgameObjects[i].transform.position;
+					onspotText.transform.position = AllgameObjects[i].transform.position;
 				}
 
 				if(Bon == 1){
@@ -705,14 +705,14 @@ public class Items1 : MonoBehaviour {
 				AllgameObjects[i].GetComponent<ParticleSystem>().Play();
 				Destroy(AllgameObjects[i], 0.2f);
 
-				GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot1"));
+				GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot1"));
 
-				if(numero1.GetComponent<TextOnSpotScript>() != null){
-					TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-					ns.DisplayPoints = PuntosP;
-					ns.DisplayText = TextoP;
+				if(onspotText.GetComponent<TextOnSpotScript>() != null){
+					TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+					textSc.DisplayPoints = PuntosP;
+					textSc.DisplayText = TextoP;
 				}
-				numero1.transform.position = AllgameObjects[i].transform.position;
+				onspotText.transform.position = AllgameObjects[i].transform.position;
 			}
 
 			// Shown after every bomb tap, even when only one bomb was present.
@@ -762,14 +762,14 @@ public class Items1 : MonoBehaviour {
 	/// </summary>
 	public void MostrarPuntos(){
 
-		GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
+		GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot"));
 
-		if(numero1.GetComponent<TextOnSpotScript>() != null){
-			TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-			ns.DisplayPoints = PuntosP;
-			ns.DisplayText = TextoP;
+		if(onspotText.GetComponent<TextOnSpotScript>() != null){
+			TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+			textSc.DisplayPoints = PuntosP;
+			textSc.DisplayText = TextoP;
 		}
-		numero1.transform.position = gameObject.transform.position;
+		onspotText.transform.position = gameObject.transform.position;
 	}
 
 		/// <summary>
@@ -777,14 +777,14 @@ public class Items1 : MonoBehaviour {
 		/// </summary>
 		public void MostrarPuntosBomb(){
 
-		GameObject numero1 = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot1"));
+		GameObject onspotText = (GameObject)Instantiate(Resources.Load("Prefabs/TextOnSpot1"));
 
-		if(numero1.GetComponent<TextOnSpotScript>() != null){
-			TextOnSpotScript ns = numero1.GetComponent<TextOnSpotScript>();
-			ns.DisplayPoints = PuntosP;
-			ns.DisplayText = TextoP;
+		if(onspotText.GetComponent<TextOnSpotScript>() != null){
+			TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+			textSc.DisplayPoints = PuntosP;
+			textSc.DisplayText = TextoP;
 		}
-		numero1.transform.position = gameObject.transform.position;
+		onspotText.transform.position = gameObject.transform.position;
 	}
 
 	/// <summary>

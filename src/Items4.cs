@@ -62,16 +62,16 @@ public class Items4 : MonoBehaviour {
 		
 		// The label shows PuntosP and TextoP, which are set apart from the points actually added
 		// (puntosGanados).
-		GameObject many_points = Instantiate(Resources.Load("Prefabs/TextOnSpot")) as GameObject;
+		GameObject onspotText = Instantiate(Resources.Load("Prefabs/TextOnSpot")) as GameObject;
 		
-		if(many_points.GetComponent<TextOnSpotScript>() != null) {
-			TextOnSpotScript textontop = many_points.GetComponent<TextOnSpotScript>();
-			textontop.DisplayPoints = PuntosP;
-			textontop.DisplayText = TextoP;
+		if(onspotText.GetComponent<TextOnSpotScript>() != null) {
+			TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+			textSc.DisplayPoints = PuntosP;
+			textSc.DisplayText = TextoP;
 		}
 		
 		// Placed at the item so the label appears where it was tapped.
-		many_points.transform.position = gameObject.transform.position;
+		onspotText.transform.position = gameObject.transform.position;
 		
 		
 	}

@@ -69,15 +69,15 @@ public class Itemsghost4 : MonoBehaviour {
 	
 	public void MostrarPuntos () {
 		
-		GameObject many_points = Instantiate(Resources.Load("Prefabs/TextOnSpot1")) as GameObject;
+		GameObject onspotText = Instantiate(Resources.Load("Prefabs/TextOnSpot1")) as GameObject;
 		
-		if(many_points.GetComponent<TextOnSpotScript>() != null) {
-			TextOnSpotScript textontop = many_points.GetComponent<TextOnSpotScript>();
-			textontop.DisplayPoints = PuntosP;
-			textontop.DisplayText = TextoP;
+		if(onspotText.GetComponent<TextOnSpotScript>() != null) {
+			TextOnSpotScript textSc = onspotText.GetComponent<TextOnSpotScript>();
+			textSc.DisplayPoints = PuntosP;
+			textSc.DisplayText = TextoP;
 		}
 		
-		many_points.transform.position = gameObject.transform.position;
+		onspotText.transform.position = gameObject.transform.position;
 		
 		
 	}
