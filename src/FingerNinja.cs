@@ -27,7 +27,7 @@ public class FingerNinja : MonoBehaviour
 
 
 	public int contVidas=3;
-	private int co;
+	private int contFrutas;
 	private int[] AllMan;
 	private GameObject[] AllgameObjects=null;
 	private GameObject[] AllgameBombs;
@@ -124,19 +124,19 @@ public class FingerNinja : MonoBehaviour
 				NotificationCenter.DefaultCenter().PostNotification(this, "incrementarPuntos",puntosCritical);			
 			}
 			
-			// co counts fruit hits. On every third hit, the third fruit's Items1 also calls
+			// contFrutas counts fruit hits. On every third hit, the third fruit's Items1 also calls
 			// instanciarDestruirAll.
-			co++;
-			Debug.Log(co);
+			contFrutas++;
+			Debug.Log(contFrutas);
 			col.GetComponent<Items1>().instanciarDestruir();
 			
 
 			
-			if(co==3)
+			if(contFrutas==3)
 			{
 				col.GetComponent<Items1>().instanciarDestruirAll();
 			
-			    co=0;
+			    contFrutas=0;
 				
 			}
 			

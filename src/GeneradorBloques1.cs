@@ -22,7 +22,7 @@ public int Nivelint;
 public int Tar = 200;
 public int Ni = 1;
 
-	private int temp = 200;
+	private int umbralNivel = 200;
 
 public float ItemSoundVolume=1.0f;
 
@@ -65,7 +65,7 @@ public float ItemSoundVolume=1.0f;
 
 		// At most one level-up happens per notification, even if a single award crosses several
 		// 200-point steps.
-		if (puntuacion >= temp) {
+		if (puntuacion >= umbralNivel) {
 
 						// The maximum delay drops by 0.2 per level while it is at least 1: 2.5,
 						// 2.3 … 1.1, then 0.9, after which it stops changing. Float rounding can
@@ -79,8 +79,8 @@ public float ItemSoundVolume=1.0f;
 						}
 
 						// Level, target and threshold all advance together, so Tar stays equal to
-						// temp.
-						temp = temp + 200;
+						// umbralNivel.
+						umbralNivel = umbralNivel + 200;
 						Ni = Ni + 1;
 						Nivel.text = Ni.ToString ();
 						Tar = Tar + 200;

@@ -39,10 +39,10 @@ public GameObject[] frutis;
 	
 	void instanciarfrutas(int x, int y)
 	{
-		GameObject cellY = frutis [UnityEngine.Random.Range (0, frutis.Length)];
+		GameObject fruta = frutis [UnityEngine.Random.Range (0, frutis.Length)];
 		
 		// Cell (x, y) is placed at (x-2, y-4). For example, column 0, row 0 lands at (-2, -4).
-		Instantiate(cellY, new Vector3(x-2, y-4), Quaternion.identity);
+		Instantiate(fruta, new Vector3(x-2, y-4), Quaternion.identity);
 	}
 	
 	public void CargarFrutas()
