@@ -92,9 +92,6 @@ public class FingerNinja : MonoBehaviour
 
 	void OnTriggerEnter2D(Collider2D col)
 	{
-		GameObject Bonificacion = GameObject.Find("Bonificacion");
-		GameObject Perfecto = GameObject.Find("Perfecto");
-		GameObject Critico = GameObject.Find("Critico");
 				
 		
 		if (col.tag =="Man" )
